@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Celeste.Mod.Entities;
 using Microsoft.Xna.Framework;
 using Monocle;
@@ -46,10 +45,8 @@ partial class ParrotBerry : Strawberry {
         goldenberry.Scale = new Vector2(0.75f, 0.75f);
         goldenberry.Position = new Vector2(0f, -5f);
         Add(sprite = GFX.SpriteBank.Create("bird"));
-        List<MTexture> list = [];
-        list.AddRange(sprite.animations["flyup"].Frames);
         // The collect animation reuses the flyup frames at 0.1 s each, then goes to sleep.
-        sprite.Add("collect", 0.1f, "sleep", list.ToArray());
+        sprite.Add("collect", 0.1f, "sleep", [.. sprite.animations["flyup"].Frames]);
         sprite.OnFrameChange = UpdateBerryPosition;
         sprite.Play("hoverStressed");
         Remove(wiggler);
